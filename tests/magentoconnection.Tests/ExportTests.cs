@@ -32,31 +32,31 @@ namespace magentoconnection.Tests
             return dir;
         }
 
-        static Process StartStore(string apiKey, out int port)
+        // Runs the program against the stand-in store started under this API key, and gives the folder it ran in.
+        static string RunAgainstStore(string apiKey, out string dir, params string[] args)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             string stub = Path.Combine(Root, "stubs", "MagentoApi");
-            var info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true };
-            foreach (string arg in new[] { Path.Combine(stub, "bin", "Debug", "net10.0", "MagentoApi.dll"), port.ToString(), "example_apiuser", apiKey, Path.Combine(stub, "customers.csv") })
-            {
-                info.ArgumentList.Add(arg);
-            }
-            Process store = Process.Start(info)!;
+            string[] storeArgs = { Path.Combine(stub, "bin", "Debug", "net10.0", "MagentoApi.dll"), port.ToString(), "example_apiuser", apiKey, Path.Combine(stub, "customers.csv") };
+            using Process store = Process.Start(new ProcessStartInfo("dotnet", storeArgs) { RedirectStandardOutput = true })!;
             store.StandardOutput.ReadLine(); // "Listening on ..." once it is up.
-            return store;
+            try
+            {
+                dir = Install(port);
+                return Run(dir, args);
+            }
+            finally
+            {
+                store.Kill();
+            }
         }
 
         static string Run(string dir, params string[] args)
         {
-            var info = new ProcessStartInfo("mono") { WorkingDirectory = dir, RedirectStandardOutput = true };
-            info.ArgumentList.Add(Path.Combine(dir, "magentoconnection.exe"));
-            foreach (string arg in args)
-            {
-                info.ArgumentList.Add(arg);
-            }
+            var info = new ProcessStartInfo("mono", args.Prepend(Path.Combine(dir, "magentoconnection.exe"))) { WorkingDirectory = dir, RedirectStandardOutput = true };
             using Process program = Process.Start(info)!;
             string output = program.StandardOutput.ReadToEnd();
             program.WaitForExit();
@@ -71,33 +71,15 @@ namespace magentoconnection.Tests
         [Fact]
         public void DateExportWritesThatDaysCustomers()
         {
-            Process store = StartStore("YOUR_API_KEY", out int port);
-            try
-            {
-                string dir = Install(port);
-                Assert.Equal("3 results written to out.\n", Run(dir, "2024/01/05", "out"));
-                Assert.Equal(new[] { "2", "3", "4" }, EntityIds(Path.Combine(dir, "out")));
-            }
-            finally
-            {
-                store.Kill();
-            }
+            Assert.Equal("3 results written to out.\n", RunAgainstStore("YOUR_API_KEY", out string dir, "2024/01/05", "out"));
+            Assert.Equal(new[] { "2", "3", "4" }, EntityIds(Path.Combine(dir, "out")));
         }
 
         [Fact]
         public void AllExportWritesEveryCustomer()
         {
-            Process store = StartStore("YOUR_API_KEY", out int port);
-            try
-            {
-                string dir = Install(port);
-                Assert.Equal("5 results written to out.\n", Run(dir, "ALL", "out"));
-                Assert.Equal(new[] { "1", "2", "3", "4", "5" }, EntityIds(Path.Combine(dir, "out")));
-            }
-            finally
-            {
-                store.Kill();
-            }
+            Assert.Equal("5 results written to out.\n", RunAgainstStore("YOUR_API_KEY", out string dir, "ALL", "out"));
+            Assert.Equal(new[] { "1", "2", "3", "4", "5" }, EntityIds(Path.Combine(dir, "out")));
         }
 
         [Fact]
@@ -114,17 +96,8 @@ namespace magentoconnection.Tests
         [Fact]
         public void StoreFaultIsPrintedAndNoFileWritten()
         {
-            Process store = StartStore("ANOTHER_KEY", out int port);
-            try
-            {
-                string dir = Install(port);
-                Assert.StartsWith("System.ServiceModel.FaultException: Access denied.", Run(dir, "2024/01/05", "out"));
-                Assert.False(File.Exists(Path.Combine(dir, "out")));
-            }
-            finally
-            {
-                store.Kill();
-            }
+            Assert.StartsWith("System.ServiceModel.FaultException: Access denied.", RunAgainstStore("ANOTHER_KEY", out string dir, "2024/01/05", "out"));
+            Assert.False(File.Exists(Path.Combine(dir, "out")));
         }
     }
 }
