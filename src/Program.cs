@@ -21,9 +21,9 @@ namespace magentoconnection
             DateTime targetDate = new DateTime();
             try
             {
-                // When parsing succeeds, inarg keeps the text as typed (trimmed and lower-cased)
-                // and that text is sent to the service.
+                // When parsing succeeds, the parsed date is sent to the service as YYYY/MM/DD.
                 targetDate = DateTime.Parse(inarg);
+                inarg = string.Format("{0:0000}/{1:00}/{2:00}", targetDate.Year, targetDate.Month, targetDate.Day); // Re-zero-pad the target date.
             }
             catch
             {
@@ -31,7 +31,6 @@ namespace magentoconnection
                 if (inarg != "all")
                 {
                     result = result + "\nA valid date must be supplied.\n"; // "all" is an option to grab all records.
-                    inarg = string.Format("{0:0000}/{1:00}/{2:00}", targetDate.Year, targetDate.Month, targetDate.Day); // Re-zero-pad the target date.
                 }
             }
             // Any collected message stops the run before a connection is made.
@@ -55,10 +54,13 @@ namespace magentoconnection
                 // 3 results; a reply with fewer than 2 lines reports a negative count.
                 int rowcount = xml.Split(new[] { '\n' }).Length - 2;
                 Console.Write(string.Format("{1} results written to {0}.\n", filename, rowcount));
+                client.endSession(sessionId);
+                client.Close();
             }
             catch (Exception e)
             {
                 Console.Write(string.Format("{0}", e)); // End the program with the exception if the Magento API throws an error.
+                client.Abort();
             }
         }
     }

@@ -1,5 +1,5 @@
 // Stand-in for a Magento store's SOAP API v1, not the store itself: it serves only what
-// magentoconnection calls, login and call(testkitcustomer.customersbydate), over SOAP 1.1,
+// magentoconnection calls, login, call(testkitcustomer.customersbydate) and endSession, over SOAP 1.1,
 // with the customers read from a CSV file.
 // Usage: MagentoApi PORT APIUSER APIKEY customers.csv
 using System.Globalization;
@@ -38,6 +38,7 @@ while (true)
         {
             "login" => Login(Part("username"), Part("apiKey")),
             "call" => Call(Part("sessionId"), Part("resourcePath"), Part("args")),
+            "endSession" => sessions.Remove(Part("sessionId")) ? "true" : "false",
             _ => throw new NotSupportedException($"{name} is not served by this stand-in."),
         };
         body = $"<ns1:{name}Response><ns1:{name}Return xsi:type=\"xsd:string\">{SecurityElement.Escape(result)}</ns1:{name}Return></ns1:{name}Response>";
@@ -78,9 +79,9 @@ string Call(string sessionId, string resourcePath, string filter)
     {
         throw new InvalidOperationException("Invalid api path.");
     }
-    // "all" sends every customer; else the filter is a date and only that day's customers are sent.
+    // "all" sends every customer; else the filter is a YYYY/MM/DD date and only that day's customers are sent.
     bool all = filter == "all";
-    bool isDate = DateTime.TryParse(filter, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime day);
+    bool isDate = DateTime.TryParseExact(filter, "yyyy/MM/dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime day);
     var lines = new List<string> { "<customers>" };
     foreach (string[] customer in customers)
     {

@@ -73,6 +73,8 @@ namespace magentoconnection.Tests
         {
             Assert.Equal("3 results written to out.\n", RunAgainstStore("YOUR_API_KEY", out string dir, "2024/01/05", "out"));
             Assert.Equal(new[] { "2", "3", "4" }, EntityIds(Path.Combine(dir, "out")));
+            // A date typed without leading zeros is sent as YYYY/MM/DD.
+            Assert.Equal("3 results written to out.\n", RunAgainstStore("YOUR_API_KEY", out dir, "2024/1/5", "out"));
         }
 
         [Fact]
