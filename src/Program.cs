@@ -11,7 +11,7 @@ namespace magentoconnection
         {
             if (args.Count() != 2)
             {
-                Console.Write(string.Format("\nUsage: magentoconnection YYYY/MM/DD filename.out\n"));
+                Console.Write("\nUsage: magentoconnection YYYY/MM/DD filename.out\n");
                 return;
             }
             // Lower-casing lets "ALL" or "All" match the "all" option.
@@ -36,7 +36,7 @@ namespace magentoconnection
             // Any collected message stops the run before a connection is made.
             if (!string.IsNullOrEmpty(result))
             {
-                Console.Write(string.Format("{0}", result));
+                Console.Write(result);
                 return;
             }
             Mage_Api_Model_Server_HandlerPortTypeClient client = new Mage_Api_Model_Server_HandlerPortTypeClient();
@@ -59,7 +59,7 @@ namespace magentoconnection
             }
             catch (Exception e)
             {
-                Console.Write(string.Format("{0}", e)); // End the program with the exception if the Magento API throws an error.
+                Console.Write(e); // End the program with the exception if the Magento API throws an error.
                 client.Abort();
             }
         }
